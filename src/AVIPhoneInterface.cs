@@ -1,0 +1,7 @@
+internal class AVIPhoneInterface
+{
+    public static bool iOSDeviceIsIpad()
+	{
+		return false;
+	}
+}
