@@ -187,6 +187,10 @@ public class AVSegmentLoader : MonoBehaviour
 				case SegmentSpawnLoc.GliderStart:
 					testGliderStartList.Add(bSegment);
 					break;
+
+				case SegmentSpawnLoc.Tutorial:
+					testTutorialList.Add(bSegment);
+					break;
 				}
 			}
 			
@@ -240,8 +244,6 @@ public class AVSegmentLoader : MonoBehaviour
 				gliderStartList.Add(bSegment);
 				break;
 				
-			// Tutorial has no case in the testing switch, so a segment marked for testing that is
-			// a Tutorial never reaches testTutorialList.
 			case SegmentSpawnLoc.Tutorial:
 				tutorialList.Add(bSegment);
 				break;

@@ -322,6 +322,7 @@ public class NMenuManager : IMenuManager {
 		}
 		else
 		{
+			MenuShop.InAppFrom = screenFrom;
 			PushMenu(m_MenuShop);
 		}
 	}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The studio's social code: sign-in and sharing.
+/// </summary>
+namespace AVSocial
+{
+}

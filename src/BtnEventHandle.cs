@@ -1,0 +1,1 @@
+public delegate void BtnEventHandle(object sender, System.EventArgs e);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The daily task screen.
+/// </summary>
+public class MenuDailyTask : IMenu
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The Daredevil offer popup.
+/// </summary>
+public class MenuDaredevilPopup : IMenu
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The missions screen.
+/// </summary>
+public class MenuMissions : IMenu
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The monthly offer popup.
+/// </summary>
+public class MenuMonthlyPopup : IMenu
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The Santa offer popup.
+/// </summary>
+public class MenuSantaPopup : IMenu
+{
+}
