@@ -45,7 +45,7 @@ public class MenuOptions : IMenu
     public tk2dUIItem ContactUI;
     public tk2dTextMesh VersionNumberText;
 
-    private void Start()
+    private void Awake()
 	{
 		OrigHolderPos = Holder.transform.localPosition;
 		OrigTitlePos = Title.transform.localPosition;
