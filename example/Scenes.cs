@@ -46,7 +46,8 @@ public static class Scenes
 		{
 			GameObject panel = new GameObject(screen.Name);
 			panel.AddComponent<UIPanel>();
-			Fill((Component)panel.AddComponent(screen));
+			Component menu = panel.AddComponent(screen);
+			FillFields(menu, menu.transform);
 		}
 
 		MenuMysteryCard card = (MenuMysteryCard)UnityEngine.Object.FindObjectOfType(typeof(MenuMysteryCard));
@@ -64,18 +65,13 @@ public static class Scenes
 	private static T Add<T>(string name) where T : Component
 	{
 		T component = new GameObject(name).AddComponent<T>();
-		Fill(component);
+		FillFields(component, component.transform);
 		return component;
 	}
 
 	// Each empty public object field gets a child object named after the field, with the component
 	// that the field's type names; arrays of the screens' item classes get three items, each under a
 	// holder of its own.
-	private static void Fill(Component component)
-	{
-		FillFields(component, component.transform);
-	}
-
 	private static void FillFields(object target, Transform parent)
 	{
 		foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))

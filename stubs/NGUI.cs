@@ -29,9 +29,14 @@ public abstract class UITweener : MonoBehaviour
 
 	public Method method = Method.Linear;
 	public float duration = 1.0f;
+	public Vector3 from;
+	public Vector3 to;
 	private float m_Elapsed;
 
-	protected static T Begin<T>(GameObject go, float duration) where T : UITweener
+	// The tweened value, moved from its current value to the target.
+	protected abstract Vector3 value { get; set; }
+
+	protected static T Begin<T>(GameObject go, float duration, Vector3 target) where T : UITweener
 	{
 		T tween = go.GetComponent<T>();
 		if (tween == null)
@@ -40,66 +45,51 @@ public abstract class UITweener : MonoBehaviour
 		tween.m_Elapsed = 0;
 		tween.method = Method.Linear;
 		tween.enabled = true;
+		tween.from = tween.value;
+		tween.to = target;
 		return tween;
 	}
 
 	void Update()
 	{
 		m_Elapsed += Time.deltaTime;
-		float t = duration > 0 ? Mathf01(m_Elapsed / duration) : 1.0f;
+		float t = duration > 0 ? System.Math.Min(1.0f, m_Elapsed / duration) : 1.0f;
 		if (method == Method.EaseIn)
 			t = t * t;
 		else if (method == Method.EaseOut)
 			t = 1 - (1 - t) * (1 - t);
 		else if (method == Method.EaseInOut)
 			t = t * t * (3 - 2 * t);
-		OnUpdate(t);
+		value = Vector3.Lerp(from, to, t);
 		if (m_Elapsed >= duration)
 			enabled = false;
 	}
-
-	private static float Mathf01(float value)
-	{
-		return value < 0 ? 0 : value > 1 ? 1 : value;
-	}
-
-	protected abstract void OnUpdate(float factor);
 }
 
 public class TweenScale : UITweener
 {
-	public Vector3 from;
-	public Vector3 to;
-
 	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
 	{
-		TweenScale tween = Begin<TweenScale>(go, duration);
-		tween.from = go.transform.localScale;
-		tween.to = scale;
-		return tween;
+		return Begin<TweenScale>(go, duration, scale);
 	}
 
-	protected override void OnUpdate(float factor)
+	protected override Vector3 value
 	{
-		transform.localScale = Vector3.Lerp(from, to, factor);
+		get { return transform.localScale; }
+		set { transform.localScale = value; }
 	}
 }
 
 public class TweenPosition : UITweener
 {
-	public Vector3 from;
-	public Vector3 to;
-
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{
-		TweenPosition tween = Begin<TweenPosition>(go, duration);
-		tween.from = go.transform.localPosition;
-		tween.to = pos;
-		return tween;
+		return Begin<TweenPosition>(go, duration, pos);
 	}
 
-	protected override void OnUpdate(float factor)
+	protected override Vector3 value
 	{
-		transform.localPosition = Vector3.Lerp(from, to, factor);
+		get { return transform.localPosition; }
+		set { transform.localPosition = value; }
 	}
 }

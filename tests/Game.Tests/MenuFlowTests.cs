@@ -55,17 +55,6 @@ public class MenuFlowTests
 	}
 
 	[Fact]
-	public void SpendingTakesACoveredPrice()
-	{
-		NMenuManager manager = TestScene.StartMenu();
-		PlayerData.Coins = 100;
-		PlayerData.Gems = 30;
-		Assert.Equal(Result.HAS_ENOUGH_GOLD, manager.CanSpendAmountAndPurchase(40));
-		Assert.Equal(Result.HAS_ENOUGH_GEMS, manager.CanSpendGemAmountAndPurchase(12));
-		Assert.Equal((60, 60, 18, 18), (PlayerData.Coins, GameData.CoinsToSpend, PlayerData.Gems, GameData.GemsToSpend));
-	}
-
-	[Fact]
 	public void ShopAsksForVideosOrPushesTheShopFromItsScreen()
 	{
 		NMenuManager manager = TestScene.StartMenu();
@@ -334,7 +323,7 @@ public class MenuFlowTests
 	}
 
 	[Fact]
-	public void SpendingAllowsTheWholeBalanceAndRefusesMoreWithoutCharging()
+	public void SpendingTakesACoveredPriceAllowsTheWholeBalanceAndRefusesMoreWithoutCharging()
 	{
 		NMenuManager manager = TestScene.StartMenu();
 		PlayerData.Coins = GameData.CoinsToSpend = 50;
@@ -343,8 +332,11 @@ public class MenuFlowTests
 		Assert.Equal(Result.NO_CURRENCY, manager.CanSpendGemAmountAndPurchase(6));
 		Assert.Equal((50, 50, 5, 5), (PlayerData.Coins, GameData.CoinsToSpend, PlayerData.Gems, GameData.GemsToSpend));
 		Assert.False(TestScene.Find<GameAudioController>().ShopUpgrade.isPlaying);
-		Assert.Equal(Result.HAS_ENOUGH_GOLD, manager.CanSpendAmountAndPurchase(50));
-		Assert.Equal(Result.HAS_ENOUGH_GEMS, manager.CanSpendGemAmountAndPurchase(5));
+		Assert.Equal(Result.HAS_ENOUGH_GOLD, manager.CanSpendAmountAndPurchase(20));
+		Assert.Equal(Result.HAS_ENOUGH_GEMS, manager.CanSpendGemAmountAndPurchase(2));
+		Assert.Equal((30, 30, 3, 3), (PlayerData.Coins, GameData.CoinsToSpend, PlayerData.Gems, GameData.GemsToSpend));
+		Assert.Equal(Result.HAS_ENOUGH_GOLD, manager.CanSpendAmountAndPurchase(30));
+		Assert.Equal(Result.HAS_ENOUGH_GEMS, manager.CanSpendGemAmountAndPurchase(3));
 		Assert.Equal((0, 0, 0, 0), (PlayerData.Coins, GameData.CoinsToSpend, PlayerData.Gems, GameData.GemsToSpend));
 	}
 
