@@ -68,7 +68,7 @@ public static class Program
 		case "quit":
 			return false;
 		default:
-			Console.WriteLine("commands: click NAME, key NAME, wait SECONDS, focus on|off, call METHOD [ARGS], quit");
+			Console.WriteLine("commands: click NAME, key NAME, wait SECONDS, focus on|off, call [TYPE.]METHOD [ARGS], quit");
 			return true;
 		}
 		Host.Frame();
@@ -96,26 +96,30 @@ public static class Program
 		Console.WriteLine("no active button " + name);
 	}
 
-	// Calls a public method of the menu manager, with int, bool or string arguments.
-	private static void Call(string method, string[] words)
+	// Calls a public method of the menu manager, or with TYPE.METHOD one of that class or of its object
+	// in the scene, each argument read as its parameter's type; prints what the method returns.
+	private static void Call(string name, string[] words)
 	{
-		object[] args = new object[words.Length - 2];
-		for (int i = 0; i < args.Length; i++)
+		int dot = name.LastIndexOf('.');
+		Type type = dot < 0 ? typeof(NMenuManager) : typeof(NMenuManager).Assembly.GetType(name.Substring(0, dot), true);
+		string method = name.Substring(dot + 1);
+		foreach (MethodInfo info in type.GetMethods())
 		{
-			int number;
-			bool flag;
-			string word = words[i + 2];
-			args[i] = int.TryParse(word, out number) ? number : bool.TryParse(word, out flag) ? (object)flag : word;
-		}
-		foreach (MethodInfo info in typeof(NMenuManager).GetMethods())
-		{
-			if (info.Name == method && info.GetParameters().Length == args.Length)
+			ParameterInfo[] parameters = info.GetParameters();
+			if (info.Name != method || parameters.Length != words.Length - 2)
+				continue;
+			object[] args = new object[parameters.Length];
+			for (int i = 0; i < args.Length; i++)
 			{
-				info.Invoke(NMenuManager.Manager, args);
-				return;
+				Type parameter = parameters[i].ParameterType;
+				args[i] = parameter.IsEnum ? Enum.Parse(parameter, words[i + 2]) : Convert.ChangeType(words[i + 2], parameter, CultureInfo.InvariantCulture);
 			}
+			object result = info.Invoke(info.IsStatic ? null : UnityEngine.Object.FindObjectOfType(type), args);
+			if (info.ReturnType != typeof(void))
+				Console.WriteLine(result ?? "null");
+			return;
 		}
-		Console.WriteLine("no method " + method + " with " + args.Length + " arguments");
+		Console.WriteLine("no method " + method + " with " + (words.Length - 2) + " arguments");
 	}
 
 	// The screen on top of the menu stack, and the text of each active text mesh.
