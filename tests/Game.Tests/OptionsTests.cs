@@ -111,7 +111,6 @@ public class OptionsTests
 	public void FirstSignInSendsAllAchievementProgressLaterOnesOnlyTheCompletedOnes()
 	{
 		MenuOptions options = ShowOptionsSignedOut();
-		Achievements.LoadAll();
 		Achievements.AddProgressToSpecificAchievements(11, 7);
 		Achievements.AddProgressToSpecificAchievements(15, 10);
 		Achievements.AddProgressToSpecificAchievements(13, 1);

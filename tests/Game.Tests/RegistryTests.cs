@@ -13,12 +13,12 @@ public class RegistryTests
 			Name(registry.GetCharacter(BMXCharacterBikeIds.BOMBER_GIRL, 0)), Name(registry.GetBike(BMXCharacterBikeIds.SKATER_GIRL_HOVERBOARD, 0)),
 			Name(registry.GetBike(BMXCharacterBikeIds.SURFER_HOVERBOARD, 0)), Name(registry.GetGlider(BMXCharacterBikeIds.SAM_GLIDER, 0)),
 			Name(registry.GetGlider(BMXCharacterBikeIds.ERICA_GLIDER, 0)), Name(registry.GetGlider(BMXCharacterBikeIds.SANTA_GLIDER, 0))));
-		for (int i = 0; i < 16; i++)
-		{
-			Assert.True(i > BMXCharacterBikeIds.SKATER_GIRL_2 || Loads(registry.GetCharacter(i, 0)));
-			Assert.True(i > BMXCharacterBikeIds.BOMBER_GIRL_HOVERBOARD || Loads(registry.GetBike(i, 0)));
+		for (int i = 0; i <= BMXCharacterBikeIds.SKATER_GIRL_2; i++)
+			Assert.True(Loads(registry.GetCharacter(i, 0)));
+		for (int i = 0; i <= BMXCharacterBikeIds.BOMBER_GIRL_HOVERBOARD; i++)
+			Assert.True(Loads(registry.GetBike(i, 0)));
+		for (int i = 0; i <= BMXCharacterBikeIds.SANTA_GLIDER; i++)
 			Assert.True(Loads(registry.GetGlider(i, 0)));
-		}
 		registry.DestroyAll();
 		Assert.False(registry.GetCharacter(0, 0).IsLoaded() || registry.GetBike(0, 0).IsLoaded() || registry.GetGlider(0, 0).IsLoaded());
 		Assert.Contains("hasn't yet been loaded", TestScene.Output(() => Assert.Null(registry.GetGlider(0, 0).ObjectData)));
