@@ -15,6 +15,7 @@ public class csGranRun : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		Achievements.LoadAll();
 	}
 
 	public void StartNewGame()
@@ -31,6 +32,7 @@ public class csGranRun : MonoBehaviour
 	public void EndGame()
 	{
 		Achievements.ResetOneRunAchievements();
+		Achievements.SaveAll();
 	}
 
 	public void ApplyCameraTransform(CutsceneCameraTransform cameraTransform)

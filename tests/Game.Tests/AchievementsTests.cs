@@ -45,19 +45,18 @@ public class AchievementsTests
 	}
 
 	[Fact]
-	public void SaveAllAndLoadAllKeepProgressAndCompletion()
+	public void ProgressAndCompletionLastFromARunsEndToTheNextMenuLoad()
 	{
-		TestScene.StartMenu();
-		Achievements crash = Achievements.AchievementsArray[11];
-		Achievements feed = Achievements.AchievementsArray[13];
-		crash.Progress = 5;
-		feed.Progress = 1;
-		Achievements.SaveAll();
-		crash.Progress = 9;
-		Achievements.LoadAll();
+		NMenuManager manager = TestScene.StartMenu();
+		Achievements.AddProgressToAchievements(AchievementType.Crash, 5);
+		Achievements.AddProgressToAchievements(AchievementType.UseAllConsumables, 1);
+		manager.EndGame();
+		Achievements.AddProgressToAchievements(AchievementType.Crash, 4);
+		Host.LoadScene("main");
+		Host.Frame();
 		Assert.Equal(5, PlayerData.GetIntSecure("AchievCrash Test Dummy"));
-		Assert.Equal(5, crash.Progress);
-		feed.Progress = 0;
-		Assert.Equal(1, feed.Progress);
+		Assert.Equal(5, Achievements.AchievementsArray[11].Progress);
+		Achievements.AchievementsArray[13].Progress = 0;
+		Assert.Equal(1, Achievements.AchievementsArray[13].Progress);
 	}
 }

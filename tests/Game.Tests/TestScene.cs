@@ -13,7 +13,6 @@ public static class TestScene
 	public static NMenuManager StartMenu()
 	{
 		Host.Reset();
-		Achievements.LoadAll();
 		GameData.GameState = GameState.MainMenu;
 		REMain.IsInTestingMode = false;
 		Host.SceneBuilder = Scenes.Build;
