@@ -96,12 +96,14 @@ public static class Program
 		Console.WriteLine("no active button " + name);
 	}
 
-	// Calls a public method of the menu manager, or with TYPE.METHOD one of that class or of its object
-	// in the scene, each argument read as its parameter's type; prints what the method returns.
+	// Calls a public method of the menu manager, or with TYPE.METHOD one of that class (a game or an
+	// engine class) or of its object in the scene, each argument read as its parameter's type; prints
+	// what the method returns.
 	private static void Call(string name, string[] words)
 	{
 		int dot = name.LastIndexOf('.');
-		Type type = dot < 0 ? typeof(NMenuManager) : typeof(NMenuManager).Assembly.GetType(name.Substring(0, dot), true);
+		string typeName = dot < 0 ? null : name.Substring(0, dot);
+		Type type = dot < 0 ? typeof(NMenuManager) : typeof(NMenuManager).Assembly.GetType(typeName) ?? typeof(Application).Assembly.GetType("UnityEngine." + typeName, true);
 		string method = name.Substring(dot + 1);
 		foreach (MethodInfo info in type.GetMethods())
 		{

@@ -254,7 +254,9 @@ public class AVSegmentLoader : MonoBehaviour
 		// use those lists instead of the ones defined in data
 		if(testCityList.Count > 0 || testParkList.Count > 0 || 
 			testGliderList.Count > 0 || testBoostList.Count > 0 ||
-			testTutorialList.Count > 0 || testGliderList2.Count > 0)
+			testTutorialList.Count > 0 || testGliderList2.Count > 0 ||
+			testFromParkTransitionList.Count > 0 || testFromCityTransitionList.Count > 0 ||
+			testGliderStartList.Count > 0)
 		{
 			// Once any test pool in the check above is non-empty, every pool is replaced by its
 			// test version, even pools that are empty. For example, one test City segment leaves

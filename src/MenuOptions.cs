@@ -62,7 +62,8 @@ public class MenuOptions : IMenu
         ContactUI.OnClick += new System.Action(ContactOnClick);
         GooglePlayLoginButton.OnClick += new System.Action(GooglePlayOnClick);
         GooglePlayLogoutButton.OnClick += new System.Action(GooglePlayOnClick);
-        // Sign-in results come back on this event and may arrive after the menu has closed.
+        // Sign-in results come back on this event and may arrive after the menu has closed; OnDestroy
+        // removes the handler.
         AVGooglePlayInterface.gpResponse += new AVGooglePlayInterface.GooglePlaySignInResponse(GooglePlayLogin);
 		
 		// version number
@@ -74,6 +75,11 @@ public class MenuOptions : IMenu
 		{
 			VersionNumberText.text = string.Empty;
 		}
+	}
+	
+	private void OnDestroy()
+	{
+		AVGooglePlayInterface.gpResponse -= new AVGooglePlayInterface.GooglePlaySignInResponse(GooglePlayLogin);
 	}
 	
 	public override void Show ()

@@ -161,9 +161,8 @@ public class PoolingManager : MonoBehaviour
 			return;
 		}
 
-		// Only a key of the dictionary matches here, so it must be the prefab asset and not a
-		// spawned instance. The loop returns after its first pass, so only the first pooled object
-		// is deactivated.
+		// The prefab asset frees every pooled object of its pool; a spawned instance frees its own
+		// pool entry. Any other object is destroyed.
 		if(m_ManagedObjectPools.ContainsKey(obj))
 		{
 			ManagedObjectPool prefabObjectList = m_ManagedObjectPools[obj];
@@ -172,6 +171,15 @@ public class PoolingManager : MonoBehaviour
 			for(int i = 0; i < prefabObjectCount; ++i)
 			{
 				DestroyManagedGameObject(prefabObjectList.Objects[i]);
+			}
+			return;
+		}
+		foreach(ManagedObjectPool pool in m_ManagedObjectPools.Values)
+		{
+			AVManagedGameObject managed = pool.Objects.Find(o => o.gameObject == obj);
+			if(managed != null)
+			{
+				DestroyManagedGameObject(managed);
 				return;
 			}
 		}

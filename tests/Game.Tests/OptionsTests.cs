@@ -85,7 +85,8 @@ public class OptionsTests
 
 	private static MenuOptions ShowOptionsSignedOut()
 	{
-		typeof(AVGooglePlayInterface).GetField("gpResponse", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		// The options of this first scene load are destroyed with it, and their sign-in handler too.
+		ShowOptions();
 		AVGooglePlayInterface.SignOut();
 		return ShowOptions();
 	}
@@ -117,7 +118,7 @@ public class OptionsTests
 		string first = TestScene.Output(options.GooglePlayLoginButton.Click);
 		Assert.Contains("steps 7", first);
 		Assert.Contains("steps 10", first);
-		Assert.Contains("unlocked", first);
+		Assert.Equal(2, first.Split("unlocked").Length);
 		Assert.True(Achievements.SentToPlay);
 		options.GooglePlayLogoutButton.Click();
 		string later = TestScene.Output(options.GooglePlayLoginButton.Click);

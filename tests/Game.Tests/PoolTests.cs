@@ -30,7 +30,7 @@ public class PoolTests
 	}
 
 	[Fact]
-	public void RecyclingThePrefabFreesItsFirstInstanceAnOtherObjectIsDestroyedAndNukeDestroysAll()
+	public void RecyclingThePrefabFreesItsInstancesAnOtherObjectIsDestroyedAndNukeDestroysAll()
 	{
 		TestScene.StartMenu();
 		GameObject[] boards = { Prefab("Hoverboards/Hoverboard 2"), Prefab("Hoverboards/Hoverboard 3") };
@@ -38,7 +38,7 @@ public class PoolTests
 		AVManagedGameObject first = PoolingManager.Create(boards[0]);
 		AVManagedGameObject second = PoolingManager.Create(boards[0]);
 		PoolingManager.Recycle(boards[0]);
-		Assert.Equal((false, true), (first.activeInScene, second.activeInScene));
+		Assert.Equal((false, false), (first.activeInScene, second.activeInScene));
 		AVManagedGameObject random = PoolingManager.CreateRandom(boards);
 		Assert.Contains(random.prefab, boards);
 		GameObject loose = new GameObject("Loose");
