@@ -17,7 +17,7 @@ public class LoadWebGame : MonoBehaviour {
 		NGUITools.SetActive(loadingLabel.gameObject, false);
 		NGUITools.SetActive(loadingRotationSpriteOne.gameObject, false);
 		NGUITools.SetActive(loadingRotationSpriteTwo.gameObject, false);
-		Box10Button.onTouchUpInside += new BtnEventHandle (OnBox10Click);
+		Box10Button.onTouchUpInside += OnBox10Click;
 		loadingBar.fillAmount = 0.0f;
 		DrawingSettings.DetectDimensions();
 		// The background scales by width first, and by height if that leaves it shorter than the

@@ -335,16 +335,15 @@ public class MenuMysteryCard : IMenu
     }
 	
 	/// <summary>
-	/// The three card buttons map in order to Cards[0], [1] and [2]; the handler numbers run one
-	/// higher than the button names.
+	/// The three card buttons map in order to Cards[0], [1] and [2].
 	/// </summary>
 	private void Start()
 	{
-		CardButton0.OnClick += new System.Action(CardButton1OnClick);
-		CardButton1.OnClick += new System.Action(CardButton2OnClick);
-		CardButton2.OnClick += new System.Action(CardButton3OnClick);
+		CardButton0.OnClick += CardButton0OnClick;
+		CardButton1.OnClick += CardButton1OnClick;
+		CardButton2.OnClick += CardButton2OnClick;
         
-		TapToContinue.OnClick += new System.Action(TapToContinueOnClick);
+		TapToContinue.OnClick += TapToContinueOnClick;
 
         // The start positions are stored so that ResetForAnimation can undo the move to the centre
         // from the previous showing.
@@ -492,7 +491,7 @@ public class MenuMysteryCard : IMenu
     /// <summary>
     /// Only cards 0 and 2 are tweened to CenterCardPosition after a pick.
     /// </summary>
-    private void CardButton1OnClick()
+    private void CardButton0OnClick()
     {
         if(canClick)
         {            
@@ -509,7 +508,7 @@ public class MenuMysteryCard : IMenu
         }
     }
 
-    private void CardButton2OnClick()
+    private void CardButton1OnClick()
     {
         if(canClick)
         {            
@@ -523,7 +522,7 @@ public class MenuMysteryCard : IMenu
         }
     }
 
-    private void CardButton3OnClick()
+    private void CardButton2OnClick()
     {
         if(canClick)
         {            

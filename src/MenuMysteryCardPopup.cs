@@ -20,8 +20,8 @@ public class MenuMysteryCardPopup : IMenu
 
 	private void Start()
 	{
-		BuyNow.OnClick += new System.Action(BuyButtonOnClick);
-        Close.OnClick += new System.Action(BackButtonOnClick);
+		BuyNow.OnClick += BuyButtonOnClick;
+        Close.OnClick += BackButtonOnClick;
 	}
 	
 	public override void Show ()

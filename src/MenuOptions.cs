@@ -56,15 +56,15 @@ public class MenuOptions : IMenu
 		OrigContactPos = Contact.transform.localPosition;
         Camera.main.audio.volume = PlayerData.Music;
 
-        CloseButton.OnClick += new System.Action(CloseButtonOnClick);
-        SoundToggle.OnToggle += new System.Action<tk2dUIToggleButton>(Sound_OnToggle);
-        PrivacyPolicyUI.OnClick += new System.Action(PrivacyOnClick);
-        ContactUI.OnClick += new System.Action(ContactOnClick);
-        GooglePlayLoginButton.OnClick += new System.Action(GooglePlayOnClick);
-        GooglePlayLogoutButton.OnClick += new System.Action(GooglePlayOnClick);
+        CloseButton.OnClick += CloseButtonOnClick;
+        SoundToggle.OnToggle += Sound_OnToggle;
+        PrivacyPolicyUI.OnClick += PrivacyOnClick;
+        ContactUI.OnClick += ContactOnClick;
+        GooglePlayLoginButton.OnClick += GooglePlayOnClick;
+        GooglePlayLogoutButton.OnClick += GooglePlayOnClick;
         // Sign-in results come back on this event and may arrive after the menu has closed; OnDestroy
         // removes the handler.
-        AVGooglePlayInterface.gpResponse += new AVGooglePlayInterface.GooglePlaySignInResponse(GooglePlayLogin);
+        AVGooglePlayInterface.gpResponse += GooglePlayLogin;
 		
 		// version number
 		try
@@ -79,7 +79,7 @@ public class MenuOptions : IMenu
 	
 	private void OnDestroy()
 	{
-		AVGooglePlayInterface.gpResponse -= new AVGooglePlayInterface.GooglePlaySignInResponse(GooglePlayLogin);
+		AVGooglePlayInterface.gpResponse -= GooglePlayLogin;
 	}
 	
 	public override void Show ()
