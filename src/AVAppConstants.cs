@@ -121,7 +121,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Handful Of Gems",MenuShop.InAppFrom , 1);
-				GameData.GemsToSpend+=25;
+				GameData.GemsToSpend+=GameConstants.GemPack1Amount;
 				PlayerData.Gems = GameData.GemsToSpend;	
 				PlayerData.SaveAll();
 			 }
@@ -138,7 +138,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Pouch Of Gems",MenuShop.InAppFrom, 1);
-				GameData.GemsToSpend+=110;
+				GameData.GemsToSpend+=GameConstants.GemPack2Amount;
 				PlayerData.Gems = GameData.GemsToSpend;
 				PlayerData.SaveAll();
 			 }
@@ -155,7 +155,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Crate Of Gems",MenuShop.InAppFrom, 1);
-				GameData.GemsToSpend+=300;
+				GameData.GemsToSpend+=GameConstants.GemPack3Amount;
 				PlayerData.Gems = GameData.GemsToSpend;
 				PlayerData.SaveAll();
 			 }
@@ -172,7 +172,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP", "Safe Of Gems",MenuShop.InAppFrom, 1);
-				GameData.GemsToSpend+= 700;
+				GameData.GemsToSpend+= GameConstants.GemPack4Amount;
 				PlayerData.Gems = GameData.GemsToSpend;	
 				PlayerData.SaveAll();			
 			 }
@@ -189,7 +189,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Handful Of Coins",MenuShop.InAppFrom, 1);
-				GameData.CoinsToSpend += 7000;
+				GameData.CoinsToSpend += GameConstants.CoinPack1Amount;
 				PlayerData.Coins = GameData.CoinsToSpend;	
 				PlayerData.SaveAll();
 			 }
@@ -206,7 +206,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Pouch Of Coins",MenuShop.InAppFrom, 1);
-				GameData.CoinsToSpend += 40000;
+				GameData.CoinsToSpend += GameConstants.CoinPack2Amount;
 				PlayerData.Coins = GameData.CoinsToSpend;	
 				PlayerData.SaveAll();		
 			 }
@@ -223,7 +223,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Backpack Of Coins",MenuShop.InAppFrom, 1);
-				GameData.CoinsToSpend += 180000;
+				GameData.CoinsToSpend += GameConstants.CoinPack3Amount;
 				PlayerData.Coins = GameData.CoinsToSpend;	
 				PlayerData.SaveAll();
 			 }
@@ -240,7 +240,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP","Crate Of Coins",MenuShop.InAppFrom, 1);
-				GameData.CoinsToSpend += 495000;
+				GameData.CoinsToSpend += GameConstants.CoinPack4Amount;
 				PlayerData.Coins = GameData.CoinsToSpend;	
 				PlayerData.SaveAll();			
 			 }
@@ -257,7 +257,7 @@ public class AVAppConstants
 			 OnBought = ()=>
 			 {	
 				GoogleAnalytics.Instance.LogEvent("IAP", "Safe Of Coins",MenuShop.InAppFrom, 1);
-				GameData.CoinsToSpend += 1100000;
+				GameData.CoinsToSpend += GameConstants.CoinPack5Amount;
 				PlayerData.Coins = GameData.CoinsToSpend;	
 				PlayerData.SaveAll();
 			 }	

@@ -70,13 +70,12 @@ public class MenuMysteryCardPopup : IMenu
 
 	private void BuyButtonOnClick()
     {
-		// The argument 3 is passed to the video manager unchanged.
-		AVAdColonyManager.Instance.AttemptShowVideo(3);
+		AVAdColonyManager.Instance.AttemptShowVideo(AVAppConstants.AdColonyMysteryCard);
     }
 
 	private void GoToShop()
 	{
-		NMenuManager.Manager.DisplayShopMenu(2, "MysteryCard");
+		NMenuManager.Manager.DisplayShopMenu(NMenuManager.coin, "MysteryCard");
 	}
 
 	private void BackButtonOnClick()

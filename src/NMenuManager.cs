@@ -314,7 +314,7 @@ public class NMenuManager : IMenuManager {
 	{
 		if(coinOrGem == gem)
 		{
-			AVAdColonyManager.Instance.AttemptShowVideo(2);
+			AVAdColonyManager.Instance.AttemptShowVideo(AVAppConstants.AdColonyMainMenuGem);
 		}
 		else if(coinOrGem == coin)
 		{
