@@ -119,8 +119,6 @@ public class AVSegmentLoader : MonoBehaviour
 			float fTimeUntilNextAllowed = node["TimeUntilNextAllowed"].Value.FloatForeignCharacterParse();
 			
 			
-			string name = node["Name"].Value;
-			
 			// Get the segment Type.  If one is not assigned use the default
 			SegmentSpawnLoc type = GetSpawnLocFromName(node["location"].Value);
 			

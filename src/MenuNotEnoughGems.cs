@@ -40,7 +40,7 @@ public class MenuNotEnoughGems : IMenu
     public tk2dUIItem ButtonBuy3;
     public tk2dTextMesh NeedMore;
 
-    public MenuNotEnoughGems.InAppItem[] InAppItems;
+    public InAppItem[] InAppItems;
 
     public bool GotEnoughGems = false;
     private void Start()

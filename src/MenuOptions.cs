@@ -27,7 +27,7 @@ public class MenuOptions : IMenu
 	private Vector3 OrigTitlePos;
 	private Vector3 OrigSoundPos;
 	private Vector3 OrigGooglePlayPos;
-	private Vector3 OrifFacebookPos;
+	private Vector3 OrigFacebookPos;
 	private Vector3 OrigContactPos;
 	private Vector3 OrigPrivacyPos;
 	private Vector3 OrigVersionPos;

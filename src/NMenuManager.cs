@@ -647,13 +647,12 @@ public class NMenuManager : IMenuManager {
 
 	private IEnumerator TweenAlpha(GameObject go, float startAlpha, float endAlpha, float time, System.Action onComplete)
 	{
-		float timeToWait = time;
 		float t = 0.0f;
 		
 		Color col = go.GetComponent<tk2dSprite>().color;
 		
 		col.a = startAlpha;
-		while(t < timeToWait)
+		while(t < time)
 		{
 			// dont bother updating time if we're transitioning from the pause screen
 			if(GameData.GameState != GameState.Pause)
@@ -667,7 +666,7 @@ public class NMenuManager : IMenuManager {
 				yield break;
 			}
 			
-			col.a -= (startAlpha - endAlpha) / timeToWait * Time.deltaTime;
+			col.a -= (startAlpha - endAlpha) / time * Time.deltaTime;
 			go.GetComponent<tk2dSprite>().color = col;
 			yield return new WaitForEndOfFrame();
 		}
